@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class DiamantZaslonPoravnava : MonoBehaviour {
+	
+	private float ratio;
+	
+	// Use this for initialization
+	private void Start () {
+		ratio = (float)Screen.height / (float)Screen.width;
+		transform.position = new Vector3((1.6f-ratio)*0.6f+0.65f, transform.position.y, transform.position.z);
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class TotalMeteorsHitStevilo : MonoBehaviour {
+
+	void Start(){
+		GetComponent<TextMesh>().text=PlayerPrefs.GetInt("ZadetiMeteoriti")+"";
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ZdravjePoravnava : MonoBehaviour {
+
+	float ratio;
+
+	void Start () {
+		ratio = (float)(Screen.height)/(float)(Screen.width);
+		transform.position = new Vector3 ((ratio-1.6f)*0.6f-0.78f, transform.position.y, transform.position.z);
+	}
+}

@@ -1,0 +1,42 @@
+using UnityEngine;
+
+public class Zvezde2Let : MonoBehaviour {
+
+	float raketaX, vertikalnaHitrost = 2;
+	float horizontalnaHitrost = 5;
+	float kMnozenjaBoost = 4;
+	float boostHitrost;
+	float tempBoost;
+
+	void Start () {
+		boostHitrost = vertikalnaHitrost * kMnozenjaBoost;
+		tempBoost = vertikalnaHitrost;
+		transform.Rotate (new Vector3 (90,180,0));
+	}
+
+	void Update () {
+		transform.Translate (new Vector3 (0, 0, vertikalnaHitrost * Time.deltaTime));
+		transform.position = new Vector3 (- raketaX / horizontalnaHitrost, transform.position.y, transform.position.z);
+	}
+
+	void OnTriggerEnter(Collider col){
+		if (col.gameObject.tag == "Zvezde2") {
+			Vector3 lokacija;
+			lokacija = col.gameObject.transform.position;
+			if (lokacija.y < transform.position.y) {
+				transform.position = new Vector3 (transform.position.x, col.gameObject.transform.position.y + 19.9f, transform.position.z);
+			}
+		}
+	}
+
+	void OnTriggerStay(Collider col){
+		if (col.gameObject.tag == "Raketa") {
+			if (col.gameObject.GetComponent<Trk> ().boostAktiven == true) {
+				vertikalnaHitrost = boostHitrost;
+			} else {
+				vertikalnaHitrost = tempBoost;
+			}
+			raketaX = col.gameObject.transform.position.x;
+		}
+	}
+}
