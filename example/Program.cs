@@ -85,12 +85,17 @@ public static class Program {
 			GUIText gt = go.GetComponent<GUIText>();
 			if (gt != null) s += " text \"" + gt.text + "\"";
 			Light l = go.GetComponent<Light>();
-			if (l != null) s += " light " + l.intensity.ToString("0.00", C) + (l.enabled ? " on" : " off");
+			if (l != null) s += " light " + N(l.intensity) + (l.enabled ? " on" : " off");
 			Console.WriteLine(s);
 		}
 	}
 
 	static string V(Vector3 v) {
-		return string.Format(C, "({0:0.00}, {1:0.00}, {2:0.00})", v.x, v.y, v.z);
+		return "(" + N(v.x) + ", " + N(v.y) + ", " + N(v.z) + ")";
+	}
+
+	// two decimals, without "-0.00"
+	static string N(float f) {
+		return ((float)Math.Round(f, 2) + 0f).ToString("0.00", C);
 	}
 }

@@ -27,6 +27,7 @@ namespace UnityEngine {
 			level = pendingLevel = -1;
 			Time.time = 0;
 			Time.timeScale = 1;
+			Time.frameDelta = Step;
 			Input.current = new Touch[0];
 			Input.keysDown.Clear();
 			Input.acceleration = Vector3.zero;
@@ -68,7 +69,8 @@ namespace UnityEngine {
 		// --- one frame ---
 
 		public static void Frame() {
-			Time.time += Step * Time.timeScale;
+			Time.frameDelta = Step * Time.timeScale;
+			Time.time += Time.frameDelta;
 			Starts();
 			if (Time.timeScale > 0) {
 				Time.inFixedUpdate = true;

@@ -7,9 +7,10 @@ using System.IO;
 namespace UnityEngine {
 	public static class Time {
 		internal static bool inFixedUpdate;
+		internal static float frameDelta = Engine.Step;	// fixed for the whole frame, as in Unity
 		public static float time { get; internal set; }
 		public static float timeScale = 1;
-		public static float deltaTime { get { return inFixedUpdate ? Engine.Step : Engine.Step * timeScale; } }
+		public static float deltaTime { get { return inFixedUpdate ? Engine.Step : frameDelta; } }
 	}
 
 	public static class Screen {
