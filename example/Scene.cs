@@ -36,6 +36,13 @@ public static class Sceni {
 		return t;
 	}
 
+	// A label of a board: a TextMesh at x 1 and the script that writes it.
+	static T Oznaka<T>(string name, float y, GameObject board) where T : MonoBehaviour, new() {
+		GameObject go = O(name, 1, y, 0, board);
+		Tekst(go, "");
+		return go.AddComponent<T>();
+	}
+
 	static GUIText Napis(GameObject go, string text) {
 		GUIText t = go.AddComponent<GUIText>();
 		t.text = text;
@@ -113,40 +120,24 @@ public static class Sceni {
 		// settings board
 		GameObject settingsGo = O("Settings", 0, 1);
 		Settings settings = settingsGo.AddComponent<Settings>();
-		GameObject g = O("ZvokOznaka", 1, 1.6f, 0, settingsGo);
-		Tekst(g, "");
-		settings.oznacbaZvok = g.AddComponent<OznacbaZvok>();
-		g = O("VertikalaOznaka", 1, 1.2f, 0, settingsGo);
-		Tekst(g, "");
-		settings.oznacbaVertikala = g.AddComponent<OznacbaVertikala>();
-		g = O("TutorialOznaka", 1, 0.8f, 0, settingsGo);
-		Tekst(g, "");
-		settings.oznacbaTutorial = g.AddComponent<OznacbaTutorial>();
-		g = O("Kontrole", 1, 0.4f, 0, settingsGo);
-		Tekst(g, "");
-		settings.controls = g.AddComponent<Controls>();
-		g = O("ObcutljivostStevilo", 1, 0, 0, settingsGo);
-		Tekst(g, "");
-		settings.obcutljivostStevilo = g.AddComponent<ObcutljivostStevilo>();
+		settings.oznacbaZvok = Oznaka<OznacbaZvok>("ZvokOznaka", 1.6f, settingsGo);
+		settings.oznacbaVertikala = Oznaka<OznacbaVertikala>("VertikalaOznaka", 1.2f, settingsGo);
+		settings.oznacbaTutorial = Oznaka<OznacbaTutorial>("TutorialOznaka", 0.8f, settingsGo);
+		settings.controls = Oznaka<Controls>("Kontrole", 0.4f, settingsGo);
+		settings.obcutljivostStevilo = Oznaka<ObcutljivostStevilo>("ObcutljivostStevilo", 0, settingsGo);
 		settings.meteorit = O("SliderMeteorit", 0, 0.2f, 0, settingsGo);
 
 		// statistics board
 		GameObject statistika = O("Statistika", 0, 1);
-		g = O("SkupnaRazdalja", 1, 1, 0, statistika);
-		Tekst(g, "");
-		g.AddComponent<TotalDistanceStevilo>();
-		g = O("SteviloIger", 1, 0.5f, 0, statistika);
-		Tekst(g, "");
-		g.AddComponent<TotalGamesStevilo>();
-		g = O("ZadetiMeteoriti", 1, 0, 0, statistika);
-		Tekst(g, "");
-		g.AddComponent<TotalMeteorsHitStevilo>();
+		Oznaka<TotalDistanceStevilo>("SkupnaRazdalja", 1, statistika);
+		Oznaka<TotalGamesStevilo>("SteviloIger", 0.5f, statistika);
+		Oznaka<TotalMeteorsHitStevilo>("ZadetiMeteoriti", 0, statistika);
 
 		// the lever (rotation with negative w, scenes.md §8) and its two alarm lights
 		GameObject rocicaGo = O("Rocica", 2, -3);
 		rocicaGo.transform.rotation = Quaternion.Euler(-325, 0, 0);
 		Rocica rocica = rocicaGo.AddComponent<Rocica>();
-		g = O("LucAlarm1", 1, -2.5f);
+		GameObject g = O("LucAlarm1", 1, -2.5f);
 		Luc(g);
 		rocica.luc1 = g.AddComponent<LucAlarm>();
 		g = O("LucAlarm2", 3, -2.5f);
