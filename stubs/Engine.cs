@@ -260,7 +260,7 @@ namespace UnityEngine {
 			}
 		}
 
-		static void SendAll(GameObject go, string name, Type type, object arg) {
+		internal static void SendAll(GameObject go, string name, Type type, object arg) {
 			if (!go.activeInHierarchy) return;
 			foreach (Component c in go.components.ToArray())
 				if (c is MonoBehaviour) Send(c, name, type, arg);

@@ -78,10 +78,7 @@ namespace UnityEngine {
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 
-		public void SendMessage(string methodName) {
-			foreach (Component c in gameObject.components.ToArray())
-				if (c is MonoBehaviour) Engine.Send(c, methodName);
-		}
+		public void SendMessage(string methodName) { Engine.SendAll(gameObject, methodName, null, null); }
 	}
 
 	public class Transform : Component {
