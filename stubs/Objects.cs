@@ -2,7 +2,6 @@
 // plain holders (Light, AudioSource, TextMesh, GUIText, Renderer, Rigidbody, colliders). No drawing, no sound.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine {
 	public class Object {
