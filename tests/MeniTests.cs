@@ -93,10 +93,14 @@ public class MeniTests {
 		Engine.Run(1);
 		Tabla(0);
 		Tabla(1);
-		// zapriGoals put it back on page 1, so the right side turns it again
-		Engine.Touch(432, 520);
-		Engine.Run(0.1f);
-		Assert.True(Math.Abs(g.eulerAngles.y - 284) > 1);
+		// zapriGoals put the board back on page 1, and both arrows work from there
+		Assert.Equal(0, g.eulerAngles.y, 0.1);
+		Tap(0.9f, 0.65f);
+		Engine.Run(1);
+		Assert.Equal(284, g.eulerAngles.y, 0.1);
+		Tap(0.1f, 0.65f);
+		Engine.Run(1);
+		Assert.Equal(0, g.eulerAngles.y, 0.1);
 	}
 
 	// Job 5: Settings toggles sound, vertical flight, tutorial and controls, each label with its pref.

@@ -194,6 +194,7 @@ public class Goals : MonoBehaviour {
 		if (stran2) {
 			stran2 = false;
 			stran1 = true;
+			transform.eulerAngles = new Vector3 (0, 0, 0);
 		}
 	}
 }
