@@ -29,7 +29,7 @@ public static class Program {
 	static bool Run(string[] w) {
 		float[] a = new float[w.Length - 1];
 		for (int i = 1; i < w.Length; i++)
-			if (!float.TryParse(w[i], NumberStyles.Float, C, out a[i - 1])) a = null;
+			if (a != null && !float.TryParse(w[i], NumberStyles.Float, C, out a[i - 1])) a = null;
 		switch (w[0]) {
 		case "tap":
 			if (a == null || a.Length != 2) return false;
@@ -43,6 +43,7 @@ public static class Program {
 			Engine.Touch(a[0] * Screen.width, a[1] * Screen.height);
 			Engine.Run(a[2]);
 			Engine.Release();
+			Engine.Frame();
 			return true;
 		case "tilt":
 			if (a == null || a.Length != 2) return false;

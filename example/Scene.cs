@@ -189,7 +189,7 @@ public static class Sceni {
 		MeshRenderer mr = scitGo.AddComponent<MeshRenderer>();
 		mr.enabled = false;
 		mr.material.color = new Color(0, 0.9f, 0.9f, 0.1f);
-		Luc(scitGo);
+		Luc(scitGo).intensity = 1;
 		Skala(scitGo, 0);
 		Scit scit = scitGo.AddComponent<Scit>();
 		scit.raketa = raketa;
@@ -339,7 +339,6 @@ public static class Sceni {
 		m.AddComponent<MeteoritLet>();
 		Rigidbody rb = m.AddComponent<Rigidbody>();
 		rb.useGravity = false;
-		rb.drag = 1;
 		Krogla(m, 0.5f, false);
 		return Engine.Prefab(m);
 	}
@@ -381,7 +380,7 @@ public static class Sceni {
 	static GameObject Zvezde<T>(string tag) where T : MonoBehaviour, new() {
 		GameObject z = O(tag + "Let", tag: tag);
 		z.AddComponent<T>();
-		Skatla(z, 6, 9, 20, true);
+		Skatla(z, 6, 9, 46, true);
 		return Engine.Prefab(z);
 	}
 }

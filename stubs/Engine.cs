@@ -88,6 +88,7 @@ namespace UnityEngine {
 				}
 				Send(mb, "Update");
 			}
+			Starts();
 			Input.keysDown.Clear();
 			foreach (GameObject go in toDestroy.ToArray()) Kill(go);
 			toDestroy.Clear();

@@ -13,7 +13,7 @@ public class IgraTests {
 	static float Raz { get { return Pomoc.K<Belezenje>().Razdalja; } }
 	static GameObject N(GameObject prefab, float x, float y) { return (GameObject)UnityEngine.Object.Instantiate(prefab, new Vector3(x, y, 0), Quaternion.identity); }
 	static Transform Tr(string n) { return Pomoc.O(n).transform; }
-	static Transform Z(string n) { return Engine.Objects.Where(o => o.name == n).Select(o => o.transform).OrderBy(t => Math.Abs(t.position.y)).First(); }
+	static Transform[] Ploscice(int l) { return Engine.Objects.Where(o => o.name == "Zvezde" + l + "Let(Clone)").Select(o => o.transform).ToArray(); }
 	static Vector3 S(string n) { return Tr(n).localScale; }
 	static Light L(string n) { return Pomoc.O(n).GetComponent<Light>(); }
 	static string Tx(string n) { return Pomoc.O(n).GetComponent<GUIText>().text; }
@@ -103,12 +103,13 @@ public class IgraTests {
 		float va = a.velocity.y;
 		Engine.Run(3);
 		int n = Novi(4);
-		var b = N(Met, -1.5f, 5).GetComponent<Rigidbody>();
-		Engine.Run(0.5f);
-		Assert.True(b.velocity.y < 2 * va);
 		Pomoc.Let("IzbiraBoost", 1);
 		Engine.Run(9.5f);
 		Assert.True(Novi(4) > 2 * n);
+		// beyond 1500 m a meteor entering Ekran gets a push that stays in its speed
+		var b = N(Met, -1.5f, 5).GetComponent<Rigidbody>();
+		Engine.Run(0.5f);
+		Assert.True(b.velocity.y < 2 * va);
 	}
 
 	// Job 11: diamonds of worth 1, 2, 3 counted and shown (DiamantNapis, bar), a miss noted, a close miss pays 2 with a caption
@@ -154,6 +155,17 @@ public class IgraTests {
 		Assert.True(Pomoc.K<DiamantSpawn>().multiplier);
 		N(Pu.guns, 0, 1);
 		Engine.Run(0.5f);
+		// a shot fired on the last frame of a touch heads to the touch (0.75, 3.6)
+		Tr("Raketa").position = new Vector3(0.3f, 0, 0);
+		Engine.Touch(360, 640);
+		Engine.Frame();
+		Engine.Release();
+		var s = Pomoc.O("Izstrelek(Clone)").transform;
+		Vector3 p = s.position;
+		Engine.Run(0.2f);
+		Assert.True(s.position.x > p.x && s.position.y > p.y);
+		Engine.Run(0.3f);
+		Tr("Raketa").position = Vector3.zero;
 		N(Met, 0, 0.85f);
 		Engine.Touch(240, 640);
 		Engine.Run(0.1f);
@@ -161,10 +173,18 @@ public class IgraTests {
 		Assert.Equal(1, t.razstreljeniMeteoriti);
 		Assert.Equal(5, t.diamant);
 		Assert.True(Ima("NapisBoom(Clone)"));
+		var m = N(Met, 1.5f, 9).GetComponent<Rigidbody>();
+		Engine.Run(0.1f);
+		float v = m.velocity.y;
+		Engine.Run(0.5f);
+		v = m.velocity.y - v;
 		N(Pu.boost, 0, 0.5f);
 		Engine.Run(0.5f);
-		float r = Raz;
-		Engine.Run(1);
+		float r = Raz, w = m.velocity.y;
+		Engine.Run(0.5f);
+		// meteors fall faster in a boost
+		Assert.True(m.velocity.y - w < 3 * v);
+		Engine.Run(0.5f);
 		Eq(32, Raz - r, 0.1f);
 		Eq(Vector3.one, S("Scit"));
 		t.skoda = 250;
@@ -192,7 +212,7 @@ public class IgraTests {
 		Assert.Equal(new[] { 0, 1, 1 }, new[] { t.tempDiamant, t.steviloVklopovScita, Pomoc.P("ScitTutorial") });
 		N(Met, 0, 0);
 		Engine.Run(0.06f);
-		Assert.True(L("Scit").enabled);
+		Assert.True(L("Scit").enabled && L("Scit").intensity > 0);
 		Assert.Equal(0, t.skoda);
 		Engine.Run(9);
 		Assert.False(On("ScitGumb"));
@@ -290,14 +310,17 @@ public class IgraTests {
 		Pomoc.Let();
 		Engine.Tilt(0.05f, 0);
 		Engine.Run(1);
-		Transform a = Z("Zvezde1Let(Clone)"), b = Z("Zvezde2Let(Clone)"), r = Tr("Raketa");
+		// both tiles of each layer
+		Transform[][] z = { Ploscice(1), Ploscice(2) };
+		Transform r = Tr("Raketa");
 		for (int k = 1; k <= 4; k += 3) {
-			float ya = a.position.y, yb = b.position.y;
+			float[][] y = z.Select(l => l.Select(t => t.position.y).ToArray()).ToArray();
 			Engine.Run(1);
-			Eq(-k, a.position.y - ya, 0.05f);
-			Eq(-2 * k, b.position.y - yb, 0.05f);
-			Eq(-r.position.x / 7, a.position.x);
-			Eq(-r.position.x / 5, b.position.x);
+			for (int l = 0; l < 2; l++)
+				for (int i = 0; i < 2; i++) {
+					Eq(-k * (l + 1), z[l][i].position.y - y[l][i], 0.05f);
+					Eq(-r.position.x / (l == 0 ? 7 : 5), z[l][i].position.x);
+				}
 			N(Pu.boost, r.position.x, 0.3f);
 			Engine.Run(0.1f);
 		}

@@ -107,8 +107,8 @@ public class MeteoritLet : MonoBehaviour {
 			minSilaY = -col.GetComponent<Belezenje>().Razdalja / (10f+(col.GetComponent<Belezenje>().Razdalja/320));
 																																// X hitrost, ki ne pomaga pri hitrosti ampak pri oviranju igralca
 			maxSilaX = col.GetComponent<Belezenje>().Razdalja / (20f+(col.GetComponent<Belezenje>().Razdalja/100));
-			silaX = tempSilaX = Random.Range (-maxSilaX, maxSilaX);											// Pridejo random hitrosti
-			silaY = tempSilaY = Random.Range (minSilaY, maxSilaY);
+			silaX = Random.Range (-maxSilaX, maxSilaX);											// Pridejo random hitrosti
+			silaY = Random.Range (minSilaY, maxSilaY);
 			trkIzstrelek = false;																// False trk izstrelka, da gre ob novem spawnom izstrelku na false
 		}
 	}
