@@ -82,25 +82,24 @@ public class MeniTests {
 		Assert.Equal("2222211121212212", string.Concat(Enumerable.Range(1, 16).Select(n => P("Goal" + n))));
 		Assert.Equal("1111100010101101", Ch("Goals", Vsi));
 		Transform g = O("Goals").transform;
+		// the right arrow turns the board to page 2, the back arrow to page 1
+		void Listaj() {
+			Tap(0.9f, 0.65f);
+			Engine.Run(1);
+			Assert.Equal(284, g.eulerAngles.y, 0.1);
+			Tap(0.1f, 0.65f);
+			Engine.Run(1);
+			Assert.Equal(0, g.eulerAngles.y, 0.1);
+		}
 		Tabla(1);
-		Tap(0.9f, 0.65f);
-		Engine.Run(1);
-		Assert.Equal(284, g.eulerAngles.y, 0.1);
-		Tap(0.1f, 0.65f);
-		Engine.Run(1);
-		Assert.Equal(0, g.eulerAngles.y, 0.1);
+		Listaj();
 		Tap(0.9f, 0.65f);
 		Engine.Run(1);
 		Tabla(0);
 		Tabla(1);
 		// zapriGoals put the board back on page 1, and both arrows work from there
 		Assert.Equal(0, g.eulerAngles.y, 0.1);
-		Tap(0.9f, 0.65f);
-		Engine.Run(1);
-		Assert.Equal(284, g.eulerAngles.y, 0.1);
-		Tap(0.1f, 0.65f);
-		Engine.Run(1);
-		Assert.Equal(0, g.eulerAngles.y, 0.1);
+		Listaj();
 	}
 
 	// Job 5: Settings toggles sound, vertical flight, tutorial and controls, each label with its pref.
