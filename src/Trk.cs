@@ -175,6 +175,7 @@ public class Trk : MonoBehaviour {
 			diamant += mnozenje * 2; 
 			tempDiamant += mnozenje * 2;
 			diamantPrikaz ();
+			pobranDiamant = true;
 		}
 		if (trk.gameObject.tag == "Diamant3") {
 			if (zvok) {
@@ -185,6 +186,7 @@ public class Trk : MonoBehaviour {
 			diamant += mnozenje * 3;
 			tempDiamant += mnozenje * 3;
 			diamantPrikaz ();
+			pobranDiamant = true;
 		}
 		if (trk.gameObject.tag == "Magnet") {
 			magnetAktiven = true;

@@ -192,6 +192,16 @@ public class IgraTests {
 		Engine.Run(0.1f);
 		Assert.Equal(50, t.skoda);
 		Assert.Equal(Color.green, L("ZdravjeLuc").color);
+		// a power-up taken while the glow fades out lights it again, and its end turns the glow off
+		Glow g = Pomoc.K<Glow>();
+		g.izklop();
+		Engine.Run(0.1f);
+		g.vklop(2);
+		Engine.Run(0.5f);
+		Assert.True(L("Glow").intensity > 1);
+		g.izklop();
+		Engine.Run(0.6f);
+		Assert.False(L("Glow").enabled);
 	}
 
 	// Job 13: at 100 diamonds the shield button slides in with its tutorial; touching it turns on the shield: no damage, glow on contact, fades after 7 s
@@ -239,6 +249,11 @@ public class IgraTests {
 		Engine.Key(KeyCode.Escape);
 		Engine.Run(0.5f);
 		Eq(-0.85f, m.localPosition.z);
+		Engine.Pause(true);
+		Engine.Run(0.5f);
+		Eq(0, m.localPosition.z);
+		// the app going to the background while the menu closes opens it again
+		Pomoc.Tap(0.85f, 0.36f);
 		Engine.Pause(true);
 		Engine.Run(0.5f);
 		Eq(0, m.localPosition.z);

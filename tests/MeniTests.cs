@@ -121,10 +121,13 @@ public class MeniTests {
 		Assert.Equal("12345 7 42", Tx("SkupnaRazdalja", "SteviloIger", "ZadetiMeteoriti"));
 	}
 
-	// Job 7: menu meteors fall and at most 10 are kept, the clock hand shows the hour, the lightning flickers.
+	// Job 7: menu meteors fall and at most 10 are kept, the clock hand shows the local hour, the lightning flickers.
 	[Fact] public void ScenerijaMenija() {
+		// Tokyo is UTC+9 all year, so its hour is never the UTC hour
+		Environment.SetEnvironmentVariable("TZ", "Asia/Tokyo");
+		TimeZoneInfo.ClearCachedData();
 		Odpri();
-		int h = DateTime.UtcNow.Hour * 30, sveti = 0;
+		int h = DateTime.Now.Hour * 30, sveti = 0;
 		for (int i = 0; i < 500; i++) {
 			Engine.Frame();
 			if (O("Strela").GetComponent<Light>().enabled) sveti++;

@@ -61,8 +61,10 @@ public class Glow : MonoBehaviour {
 		case 5: luc.color=Color.green; intensity=1;break;
 		}
 		vklopi=true;
+		izklopi=false;
 	}
 	public void izklop(){
 		izklopi=true;
+		vklopi=false;
 	}
 }

@@ -31,6 +31,7 @@ public class IzstrelekLet : MonoBehaviour {
 	private int minus;
 
 	private bool first=true;
+	private bool zaznanaRaketa;//pozicija rakete je ze prebrana
 
 	void Start(){
 		if(PlayerPrefs.GetInt("Zvok")==0)
@@ -43,7 +44,7 @@ public class IzstrelekLet : MonoBehaviour {
 
 	void Update(){
 		deltaTime=Time.deltaTime;
-		if(raketaX!=0f && first){
+		if(zaznanaRaketa && first){
 
 			if(xVidnega>raketaX){
 				tempX=xVidnega-raketaX;
@@ -70,6 +71,7 @@ public class IzstrelekLet : MonoBehaviour {
 		if(col.gameObject.tag=="Raketa"){
 			raketaX=col.gameObject.transform.position.x;
 			raketaY=col.gameObject.transform.position.y;
+			zaznanaRaketa=true;
 
 		}
 	}

@@ -19,8 +19,6 @@ public class Meni : MonoBehaviour {
 	private bool zvok;
 
 	void Start(){
-		if(PlayerPrefs.GetInt("Zvok")==0)
-			zvok=true;
 		sirina=Screen.width;
 		visina=Screen.height;
 		prikaziTablo(0);
@@ -30,6 +28,7 @@ public class Meni : MonoBehaviour {
 		if(Input.touchCount>=1 && !odprtaTabla && !touch){
 			dotik=Input.touches[0].position;
 			touch=true;
+			zvok=PlayerPrefs.GetInt("Zvok")==0;//zvok se lahko spremeni v nastavitvah
 
 			if(dotik.y<visina/4){
 				if(zvok){

@@ -40,6 +40,7 @@ public class StoreOpozorilo : MonoBehaviour {
 		}
 		if(prikazano && Input.touchCount>=1){//zato da se izognemo velikemu številu nepotrebnih preverjanj Input
 			dotik=Input.touches[0].position;
+			zvok=PlayerPrefs.GetInt("Zvok")==0;
 			if(dotik.y>visina/2.27f && dotik.y<visina/1.79f && dotik.x>sirina/2.35f && dotik.x<sirina/1.56){
 				if(zvok){
 					Camera.main.GetComponent<AudioSource>().enabled=false;

@@ -42,6 +42,7 @@ public class StoreUprasanje : MonoBehaviour {
 		}
 		if(prikazano && Input.touchCount>=1){//zato da se izognemo velikemu številu nepotrebnih preverjanj Input
 			dotik=Input.touches[0].position;
+			zvok=PlayerPrefs.GetInt("Zvok")==0;
 			if(dotik.y>visina/2.27f && dotik.y<visina/1.79f){
 				if(dotik.x>(sirina/3.05f) && dotik.x<(sirina/1.91f)){
 					if(zvok){

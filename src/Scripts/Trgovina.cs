@@ -91,6 +91,7 @@ public class Trgovina : MonoBehaviour {
 		if(Input.touchCount>=1 && !odprtaTabla && !touch){
 			dotik= Input.touches[0].position;
 			touch=true;
+			zvok=PlayerPrefs.GetInt("Zvok")==0;
 			
 			if(dotik.y>=visina/1.41f && dotik.y<visina/1.07f){
 				if(dotik.x<=sirina/4){

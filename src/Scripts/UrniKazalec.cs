@@ -14,7 +14,7 @@ public class UrniKazalec : MonoBehaviour {
 	void Update(){
 		if(Time.time>preveri){
 			preveri=Time.time + interval;
-			ure=System.DateTime.UtcNow.Hour;
+			ure=System.DateTime.Now.Hour;
 			kot=ure*30;
 			transform.eulerAngles=new Vector3(45*Mathf.Sin(0.0174532925f*kot),90-kot,45*Mathf.Cos(0.0174532925f*kot));
 		}

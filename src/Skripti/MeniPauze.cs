@@ -165,6 +165,7 @@ public class MeniPauze : MonoBehaviour {
 	void OnApplicationPause (bool pauza){
 		if(pauza){
 			Time.timeScale = 0f;
+			skrcenje = false;																// Ce se meni ravno skrcuje, se ponovno razsiri
 			razsiri();
 		}
 	}

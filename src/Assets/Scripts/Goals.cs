@@ -29,6 +29,7 @@ public class Goals : MonoBehaviour {
 	private void Update () {
 		if (Input.touchCount >= 1 && !touch ) {
 			dotik = Input.touches[0].position;
+			zvok = PlayerPrefs.GetInt("Zvok") == 0;
 			if (dotik.y > visina / 1.68f && dotik.y < visina / 1.29f && dotik.x > sirina / 1.2f && stran1) {
 				if (zvok) {
 					(Camera.main.GetComponent<AudioSource>()).enabled = false;
@@ -37,6 +38,7 @@ public class Goals : MonoBehaviour {
 					(Camera.main.transform.GetChild(0).GetComponent<AudioSource>()).enabled = true;
 				}
 				premikNa2 = true;
+				touch = true;
 			}
 			if (dotik.y > visina / 1.68f && dotik.y < visina / 1.29f && dotik.x < sirina / 5.1f && stran2) {
 				if (zvok) {
@@ -46,6 +48,7 @@ public class Goals : MonoBehaviour {
 					(Camera.main.transform.GetChild(0).GetComponent<AudioSource>()).enabled = true;
 				}
 				premikNa1 = true;
+				touch = true;
 			}
 		}
 		
