@@ -32,20 +32,20 @@ public class Goals : MonoBehaviour {
 			zvok = PlayerPrefs.GetInt("Zvok") == 0;
 			if (dotik.y > visina / 1.68f && dotik.y < visina / 1.29f && dotik.x > sirina / 1.2f && stran1) {
 				if (zvok) {
-					(Camera.main.GetComponent<AudioSource>()).enabled = false;
-					(Camera.main.GetComponent<AudioSource>()).enabled = true;
-					(Camera.main.transform.GetChild(0).GetComponent<AudioSource>()).enabled = false;
-					(Camera.main.transform.GetChild(0).GetComponent<AudioSource>()).enabled = true;
+					Camera.main.GetComponent<AudioSource>().enabled = false;
+					Camera.main.GetComponent<AudioSource>().enabled = true;
+					Camera.main.transform.GetChild(0).GetComponent<AudioSource>().enabled = false;
+					Camera.main.transform.GetChild(0).GetComponent<AudioSource>().enabled = true;
 				}
 				premikNa2 = true;
 				touch = true;
 			}
 			if (dotik.y > visina / 1.68f && dotik.y < visina / 1.29f && dotik.x < sirina / 5.1f && stran2) {
 				if (zvok) {
-					(Camera.main.GetComponent<AudioSource>()).enabled = false;
-					(Camera.main.GetComponent<AudioSource>()).enabled = true;
-					(Camera.main.transform.GetChild(0).GetComponent<AudioSource>()).enabled = false;
-					(Camera.main.transform.GetChild(0).GetComponent<AudioSource>()).enabled = true;
+					Camera.main.GetComponent<AudioSource>().enabled = false;
+					Camera.main.GetComponent<AudioSource>().enabled = true;
+					Camera.main.transform.GetChild(0).GetComponent<AudioSource>().enabled = false;
+					Camera.main.transform.GetChild(0).GetComponent<AudioSource>().enabled = true;
 				}
 				premikNa1 = true;
 				touch = true;
