@@ -5,7 +5,7 @@ public class ZdravjePoravnava : MonoBehaviour {
 	float ratio;
 
 	void Start () {
-		ratio = (float)(Screen.height)/(float)(Screen.width);
+		ratio = (float)Screen.height/Screen.width;
 		transform.position = new Vector3 ((ratio-1.6f)*0.6f-0.78f, transform.position.y, transform.position.z);
 	}
 }

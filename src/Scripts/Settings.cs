@@ -31,8 +31,8 @@ public class Settings : MonoBehaviour {
 		if(PlayerPrefs.GetInt("Zvok")==0)
 			zvok=true;
 
-		koeficient1=-10/(((float)sirina/1.56f-(float)sirina/2.26f));
-		koeficient2=2*(-10/((float)(sirina)/2.26f-(float)sirina/1.56f));
+		koeficient1=-10/(sirina/1.56f-sirina/2.26f);
+		koeficient2=2*(-10/(sirina/2.26f-sirina/1.56f));
 	}
 
 	void Update(){
@@ -82,13 +82,13 @@ public class Settings : MonoBehaviour {
 			}
 			if(dotik.y<visina/1.76f && dotik.y>=visina/2.14f){
 				if(dotik.x>(sirina/2.26f) && dotik.x<=(sirina/1.56f)){
-					hitrost=koeficient1*((float)sirina/2.26f-dotik.x)+10;
+					hitrost=koeficient1*(sirina/2.26f-dotik.x)+10;
 					PlayerPrefs.SetInt("Obcutljivost",(int)hitrost);
 					obcutljivostStevilo.osvezi();
 					premikMeteorita();
 				}
 				if(dotik.x>(sirina/1.56f) && dotik.x<(sirina/1.2f)){
-					hitrost=-koeficient2*((float)sirina/1.56f-dotik.x)+20;
+					hitrost=-koeficient2*(sirina/1.56f-dotik.x)+20;
 					PlayerPrefs.SetInt("Obcutljivost",(int)hitrost);
 					obcutljivostStevilo.osvezi();
 					premikMeteorita();

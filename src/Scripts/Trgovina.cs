@@ -100,10 +100,10 @@ public class Trgovina : MonoBehaviour {
 				if(dotik.x>sirina/4 && dotik.x<=sirina/2){
 					izbira(2);
 				}
-				if(dotik.x>sirina/2 && dotik.x<=(float)0.75*sirina){
+				if(dotik.x>sirina/2 && dotik.x<=0.75f*sirina){
 					izbira(3);
 				}
-				if(dotik.x>(float)0.75*sirina){
+				if(dotik.x>0.75f*sirina){
 					izbira(4);
 				}
 			}
@@ -114,10 +114,10 @@ public class Trgovina : MonoBehaviour {
 				if(dotik.x>sirina/4 && dotik.x<=sirina/2){
 					izbira(6);
 				}
-				if(dotik.x>sirina/2 && dotik.x<=(float)0.75*sirina){
+				if(dotik.x>sirina/2 && dotik.x<=0.75f*sirina){
 					izbira(7);
 				}
-				if(dotik.x>(float)0.75*sirina){
+				if(dotik.x>0.75f*sirina){
 					izbira(8);
 				}
 			}

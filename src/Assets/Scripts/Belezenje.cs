@@ -15,7 +15,7 @@ public class Belezenje : MonoBehaviour {
 			konecTutoriala = Time.time + 28;
 		}
 		
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
 		if (PlayerPrefs.GetInt ("IzbiraBoost") == 1) {
 			zacetniBoost = true;

@@ -6,7 +6,7 @@ public class DiamantNapis : MonoBehaviour {
 	private float ratio;
 	
 	private void Awake () {
-		ratio = (float)Screen.height / (float)Screen.width;
+		ratio = (float)Screen.height / Screen.width;
 		transform.position = new Vector3((1.6f-ratio)*0.1f+0.77f, transform.position.y, transform.position.z);
 		guiText.fontSize = Screen.width / 13;
 	}

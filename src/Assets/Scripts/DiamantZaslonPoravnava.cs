@@ -6,7 +6,7 @@ public class DiamantZaslonPoravnava : MonoBehaviour {
 	
 	// Use this for initialization
 	private void Start () {
-		ratio = (float)Screen.height / (float)Screen.width;
+		ratio = (float)Screen.height / Screen.width;
 		transform.position = new Vector3((1.6f-ratio)*0.6f+0.65f, transform.position.y, transform.position.z);
 	}
 }

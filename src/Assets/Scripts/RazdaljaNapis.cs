@@ -9,7 +9,7 @@ public class RazdaljaNapis : MonoBehaviour {
 	public Belezenje belezenje;
 
 	void Awake () {
-		ratio = (float)Screen.height/(float)Screen.width;
+		ratio = (float)Screen.height/Screen.width;
 		transform.position = new Vector3((ratio-1.6f)*0.04f+0.06f,transform.position.y,transform.position.z);
 		guiText.fontSize = Screen.width/13;
 	}

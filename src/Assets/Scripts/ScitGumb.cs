@@ -27,7 +27,7 @@ public class ScitGumb : MonoBehaviour {
 			tutorial=true;
 		}
 		luc = GetComponent<Light>();
-		ratio = (float)Screen.height/(float)Screen.width;
+		ratio = (float)Screen.height/Screen.width;
 		sirinaTouch = Screen.width/delezSirineTouch;
 		visinaTouch = Screen.height/(delezSirineTouch*ratio);
 	}
