@@ -21,9 +21,7 @@ public class Zvezde1Let : MonoBehaviour {
 
 	void OnTriggerEnter(Collider col){
 		if (col.gameObject.tag == "Zvezde1") {
-			Vector3 lokacija;
-			lokacija = col.gameObject.transform.position;
-			if (lokacija.y < transform.position.y) {
+			if (col.gameObject.transform.position.y < transform.position.y) {
 				transform.position = new Vector3 (transform.position.x, col.gameObject.transform.position.y + 19.9f, transform.position.z);
 			}
 		}

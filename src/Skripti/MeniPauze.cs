@@ -36,8 +36,7 @@ public class MeniPauze : MonoBehaviour {
 		}
 
 		if(razsiritev){															// Ce je true razsiritev
-			Vector3 position = transform.localPosition;
-			if(position.z < 0)													// Premikanje dokler se ne razsiri
+			if(transform.localPosition.z < 0)									// Premikanje dokler se ne razsiri
 				transform.Translate(0, 0, hitrost * deltaTime);
 			else{
 				transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y, 0);		// Nastavitev vrednosti v prvotne (zaradi potencialne napake)
@@ -47,8 +46,7 @@ public class MeniPauze : MonoBehaviour {
 		}
 
 		if(skrcenje && !razsiritev){											// Ce se menu skrci
-			Vector3 position = transform.localPosition;
-			if(position.z > -0.85f)												// Premikanje dokler se ne skrci
+			if(transform.localPosition.z > -0.85f)								// Premikanje dokler se ne skrci
 				transform.Translate(0, 0, -hitrost * Time.deltaTime);
 			else{
 				transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y, -0.85f);	// Nastavitev vrednosti v prvotne (zaradi potencialne napake)
