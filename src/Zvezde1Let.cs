@@ -6,11 +6,11 @@ public class Zvezde1Let : MonoBehaviour {
 	float horizontalnaHitrost = 7;
 	float kMnozenjaBoost = 4;
 	float boostHitrost;
-	float tempBoost;
+	float tempHitrost;
 
 	void Start () {
 		boostHitrost = vertikalnaHitrost * kMnozenjaBoost;
-		tempBoost = vertikalnaHitrost;
+		tempHitrost = vertikalnaHitrost;
 		transform.Rotate (new Vector3 (90,180,0));
 	}
 
@@ -32,7 +32,7 @@ public class Zvezde1Let : MonoBehaviour {
 			if (col.gameObject.GetComponent<Trk> ().boostAktiven == true) {
 				vertikalnaHitrost = boostHitrost;
 			} else {
-				vertikalnaHitrost = tempBoost;
+				vertikalnaHitrost = tempHitrost;
 			}
 			raketaX = col.gameObject.transform.position.x;
 		}
