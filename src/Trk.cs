@@ -259,7 +259,7 @@ public class Trk : MonoBehaviour {
 		eksplozija.gameObject.SetActive (true);
 		eksplozija.transform.position = transform.position;
 		if (belezenje.Razdalja > PlayerPrefs.GetInt ("NajdaljsiLet")) {
-			PlayerPrefs.SetInt ("NajdaljsiLet", (int)(belezenje.Razdalja));
+			PlayerPrefs.SetInt ("NajdaljsiLet", (int)belezenje.Razdalja);
 		}
 		if (diamant > PlayerPrefs.GetInt ("NajvecDiamantov")) {
 			PlayerPrefs.SetInt ("NajvecDiamantov", diamant);

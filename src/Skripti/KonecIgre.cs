@@ -28,8 +28,8 @@ public class KonecIgre : MonoBehaviour {
 	void Update () {
 		if(konec){																							// Če je kanček končano
 			if(prvic){																						// Izpolnjevanje napisov
-				transform.GetChild(3).GetComponent<TextMesh>().text = PlayerPrefs.GetInt("NajdaljsiLet") + string.Empty;		// Najdaljši let (int zapis v String)
-				transform.GetChild(5).GetComponent<TextMesh>().text = ((int)belezenje.Razdalja) + string.Empty;				// Trenutnb let
+				transform.GetChild(3).GetComponent<TextMesh>().text = PlayerPrefs.GetInt("NajdaljsiLet") + "";					// Najdaljši let (int zapis v String)
+				transform.GetChild(5).GetComponent<TextMesh>().text = (int)belezenje.Razdalja + "";							// Trenutnb let
 				
 				if(belezenje.Razdalja > PlayerPrefs.GetInt("NajdaljsiLet")){
 					transform.GetChild(0).GetComponent<TextMesh>().text = "High Score!";
