@@ -136,7 +136,7 @@ public class MeniTests {
 		GameObject[] m = Engine.Objects.Where(o => o.GetComponent<GuiMeteoritLet>() != null).ToArray();
 		Assert.Equal(10, m.Length);
 		Assert.True(m[0].transform.position.y < 0 && m[0].GetComponent<Rigidbody>().velocity.y < 0);
-		Quaternion q = O("UrniKazalec").transform.rotation, e = Quaternion.Euler(45 * Mathf.Sin(h * 0.0174532925f), 90 - h, 45 * Mathf.Cos(h * 0.0174532925f));
+		Quaternion q = O("UrniKazalec").transform.rotation, e = Quaternion.Euler(45 * Mathf.Sin(h * Mathf.Deg2Rad), 90 - h, 45 * Mathf.Cos(h * Mathf.Deg2Rad));
 		Assert.True(Math.Abs(q.x * e.x + q.y * e.y + q.z * e.z + q.w * e.w) > 0.9999f);
 	}
 

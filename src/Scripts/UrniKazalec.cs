@@ -16,7 +16,7 @@ public class UrniKazalec : MonoBehaviour {
 			preveri=Time.time + interval;
 			ure=System.DateTime.Now.Hour;
 			kot=ure*30;
-			transform.eulerAngles=new Vector3(45*Mathf.Sin(0.0174532925f*kot),90-kot,45*Mathf.Cos(0.0174532925f*kot));
+			transform.eulerAngles=new Vector3(45*Mathf.Sin(Mathf.Deg2Rad*kot),90-kot,45*Mathf.Cos(Mathf.Deg2Rad*kot));
 		}
 
 	}
