@@ -1,4 +1,4 @@
-// The two scenes of the game, built in code as the scene files held them (see shared/scenes.md).
+// The two scenes of the game, built in code as the scene files held them.
 using UnityEngine;
 
 public static class Sceni {
@@ -79,7 +79,7 @@ public static class Sceni {
 
 		Meni meni = O("Meni").AddComponent<Meni>();
 
-		// store board: children 0-22 (scenes.md §8)
+		// store board: children 0-22
 		GameObject trgovinaGo = O("Trgovina", 0, 1);
 		Trgovina trgovina = trgovinaGo.AddComponent<Trgovina>();
 		string[] izdelki = { "Boost", "Raketa1", "Raketa2", "Raketa3", "Raketa4", "Raketa5", "Raketa6", "Raketa7" };
@@ -133,7 +133,7 @@ public static class Sceni {
 		Oznaka<TotalGamesStevilo>("SteviloIger", 0.5f, statistika);
 		Oznaka<TotalMeteorsHitStevilo>("ZadetiMeteoriti", 0, statistika);
 
-		// the lever (rotation with negative w, scenes.md §8) and its two alarm lights
+		// the lever (rotation with negative w) and its two alarm lights
 		GameObject rocicaGo = O("Rocica", 2, -3);
 		rocicaGo.transform.rotation = Quaternion.Euler(-325, 0, 0);
 		Rocica rocica = rocicaGo.AddComponent<Rocica>();
@@ -166,7 +166,7 @@ public static class Sceni {
 
 	// ---------------------------------------------------------------- Igra
 	public static void Igra() {
-		// camera: its own AudioSource is the click, children 0-7 the sounds (scenes.md §3)
+		// camera: its own AudioSource is the click, children 0-7 the sounds
 		GameObject kamera = O("Main Camera", 0, 2.25f, -3.9f, tag: "MainCamera");
 		kamera.AddComponent<Camera>();
 		Zvok(kamera);
@@ -333,7 +333,7 @@ public static class Sceni {
 		g.AddComponent<TouchGumbi>().parent = touchNamig;
 	}
 
-	// ---------------------------------------------------------------- Igra prefabs (scenes.md §4)
+	// ---------------------------------------------------------------- Igra prefabs
 	static GameObject Meteorit(string name) {
 		GameObject m = Skala(O(name, tag: "Meteorit"), 0.3f);
 		m.AddComponent<MeteoritLet>();

@@ -1,4 +1,4 @@
-// Scene "Igra": one test per job 8-18 of shared/jobs.md, then the rules they rest on.
+// Tests of the scene "Igra": one for each part of the flight, then the rules they rest on.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -39,7 +39,7 @@ public class IgraTests {
 		return n;
 	}
 
-	// Job 8: tilt and touch steer, vertical flight, the chosen model shows and turns, the touch hints fade
+	// Tilt and touch steer, vertical flight, the chosen model shows and turns, the touch hints fade
 	[Fact]
 	public void Letenje() {
 		Pomoc.Let("Izbira", 4, "Vertikala", 0);
@@ -66,7 +66,7 @@ public class IgraTests {
 		Assert.False(On("TouchNamig"));
 	}
 
-	// Job 9: distance 8/s shown by RazdaljaNapis, 160/s in the start boost to 1500, none in the tutorial
+	// Distance 8/s shown by RazdaljaNapis, 160/s in the start boost to 1500, none in the tutorial
 	[Fact]
 	public void Razdalja() {
 		Pomoc.Let();
@@ -85,7 +85,7 @@ public class IgraTests {
 		Assert.Equal(new[] { 0, 0, 3 }, new[] { Pomoc.P("Boost"), Pomoc.P("IzbiraBoost"), Pomoc.P("Goal8") });
 	}
 
-	// Job 10: meteors come more often and faster with distance; a hit costs armour by size, shrinks the health bar, lights red
+	// Meteors come more often and faster with distance; a hit costs armour by size, shrinks the health bar, lights red
 	[Fact]
 	public void Meteoriti() {
 		Pomoc.Let();
@@ -112,7 +112,7 @@ public class IgraTests {
 		Assert.True(b.velocity.y < 2 * va);
 	}
 
-	// Job 11: diamonds of worth 1, 2, 3 counted and shown (DiamantNapis, bar), a miss noted, a close miss pays 2 with a caption
+	// Diamonds of worth 1, 2, 3 counted and shown (DiamantNapis, bar), a miss noted, a close miss pays 2 with a caption
 	[Fact]
 	public void Diamanti() {
 		Pomoc.Let();
@@ -136,7 +136,7 @@ public class IgraTests {
 		Assert.True(Ima("NapisCloseMiss(Clone)"));
 	}
 
-	// Job 12: magnet pulls a diamond, multiplier doubles it, guns shoot a meteor for 2 with a caption, boost 32/s with the shield, repair takes 200 with the green light
+	// Magnet pulls a diamond, multiplier doubles it, guns shoot a meteor for 2 with a caption, boost 32/s with the shield, repair takes 200 with the green light
 	[Fact]
 	public void PowerUpi() {
 		Pomoc.Let();
@@ -204,7 +204,7 @@ public class IgraTests {
 		Assert.False(L("Glow").enabled);
 	}
 
-	// Job 13: at 100 diamonds the shield button slides in with its tutorial; touching it turns on the shield: no damage, glow on contact, fades after 7 s
+	// At 100 diamonds the shield button slides in with its tutorial; touching it turns on the shield: no damage, glow on contact, fades after 7 s
 	[Fact]
 	public void Scit() {
 		Pomoc.Let("ScitTutorial", 0);
@@ -231,7 +231,7 @@ public class IgraTests {
 		Assert.False(Pomoc.O("Scit").GetComponent<SphereCollider>().enabled);
 	}
 
-	// Job 14: the pause button, Escape and the app going to the background open the pause menu; continue, restart, exit
+	// The pause button, Escape and the app going to the background open the pause menu; continue, restart, exit
 	[Fact]
 	public void Pavza() {
 		Pomoc.Let();
@@ -268,7 +268,7 @@ public class IgraTests {
 		Assert.Equal("Meni", Application.loadedLevelName);
 	}
 
-	// Job 15: the end saves the records, shows the explosion and the end panel; restart reloads "Igra", exit shows the interstitial and loads "Meni"
+	// The end saves the records, shows the explosion and the end panel; restart reloads "Igra", exit shows the interstitial and loads "Meni"
 	[Fact]
 	public void Konec() {
 		Pomoc.Let("NajdaljsiLet", 5, "SteviloIger", 2);
@@ -293,7 +293,7 @@ public class IgraTests {
 		Assert.Equal("Meni", Application.loadedLevelName);
 	}
 
-	// Job 16: the first flight shows three captions with their hints over 26 s, holds back meteors, power-ups and distance, marks the tutorial done, then the poster swings in
+	// The first flight shows three captions with their hints over 26 s, holds back meteors, power-ups and distance, marks the tutorial done, then the poster swings in
 	[Fact]
 	public void Tutorial() {
 		Pomoc.Let("Tutorial", 0);
@@ -319,7 +319,7 @@ public class IgraTests {
 		Assert.DoesNotContain(Engine.Objects, o => "Magnet Multiplier Guns Boost Popravilo".Split(' ').Contains(o.name.Replace("(Clone)", "")));
 	}
 
-	// Job 17: star layers scroll 1 and 2 per s, 4 times that in boost, and follow the rocket sideways; the HUD aligns to 480 x 800
+	// Star layers scroll 1 and 2 per s, 4 times that in boost, and follow the rocket sideways; the HUD aligns to 480 x 800
 	[Fact]
 	public void Zvezde() {
 		Pomoc.Let();
@@ -343,7 +343,7 @@ public class IgraTests {
 		foreach (var e in x) Eq(e.Value, Tr(e.Key).position.x, 0.001f);
 	}
 
-	// Job 18: ChartboostGame caches and initialises at load, passes the back key and pause on, lets go when the level is left
+	// ChartboostGame caches and initialises at load, passes the back key and pause on, lets go when the level is left
 	[Fact]
 	public void Oglasi() {
 		string s = Izpis(() => {

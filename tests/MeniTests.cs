@@ -1,4 +1,4 @@
-// Tests of the scene "Meni" (jobs 1-7 of shared/jobs.md and the rules they rest on), built by Sceni and driven by taps.
+// Tests of the scene "Meni" and the rules it rests on, built by Sceni and driven by taps.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -25,7 +25,7 @@ public class MeniTests {
 	static bool On(string name) { return O(name).activeSelf; }
 	static readonly int[] Vsi = Enumerable.Range(0, 16).ToArray();
 
-	// Job 1: Prvic sets Izbira 1, Vertikala 1, Obcutljivost 20 on the first launch, and never again.
+	// Prvic sets Izbira 1, Vertikala 1, Obcutljivost 20 on the first launch, and never again.
 	[Fact] public void PrvicNastaviPrivzeteEnkrat() {
 		Odpri();
 		Assert.Equal("1 1 1 20", Pr("Prvic", "Izbira", "Vertikala", "Obcutljivost"));
@@ -36,7 +36,7 @@ public class MeniTests {
 		Assert.Equal("01", Ch("Trgovina", 15, 17));
 	}
 
-	// Job 2: the buttons show one board at a time; Play pulls the lever, lights both alarms, then loads "Igra".
+	// The buttons show one board at a time; Play pulls the lever, lights both alarms, then loads "Igra".
 	[Fact] public void MeniTableInPlay() {
 		Odpri();
 		Assert.Equal("1000", Table());
@@ -54,7 +54,7 @@ public class MeniTests {
 		Assert.Equal("Igra", Application.loadedLevelName);
 	}
 
-	// Job 3: a rocket bought through StoreUprasanje (price taken, unlocked, selected); owned rockets are selected; DiamantiMeni shows the diamonds.
+	// A rocket bought through StoreUprasanje (price taken, unlocked, selected); owned rockets are selected; DiamantiMeni shows the diamonds.
 	[Fact] public void TrgovinaKupiInIzbere() {
 		Odpri("SteviloDiamantov", 3000);
 		Assert.Equal("3000", Tx("DiamantiMeni"));
@@ -73,7 +73,7 @@ public class MeniTests {
 		Assert.False(On("StoreUprasanje"));
 	}
 
-	// Job 4: Goals pays every reached goal on load (before DiamantiMeni shows the sum), shows its marks, pages by touch; zapriGoals when left.
+	// Goals pays every reached goal on load (before DiamantiMeni shows the sum), shows its marks, pages by touch; zapriGoals when left.
 	[Fact] public void GoalsNaloziInListaj() {
 		Odpri("Tutorial", 1, "NajdaljsiLet", 2000, "NajvecDiamantov", 500, "SkupnaRazdalja", 100000, "VsiDiamanti", 20000,
 			"Raketa2", 1, "Raketa3", 1, "Raketa4", 1, "Raketa5", 1, "Raketa6", 1, "Raketa7", 1, "CasIgranja", 3600,
@@ -102,7 +102,7 @@ public class MeniTests {
 		Listaj();
 	}
 
-	// Job 5: Settings toggles sound, vertical flight, tutorial and controls, each label with its pref.
+	// Settings toggles sound, vertical flight, tutorial and controls, each label with its pref.
 	[Fact] public void SettingsPreklopi() {
 		Odpri();
 		Tabla(2);
@@ -114,14 +114,14 @@ public class MeniTests {
 		}
 	}
 
-	// Job 6: the statistics board shows total distance, games played and meteors hit.
+	// The statistics board shows total distance, games played and meteors hit.
 	[Fact] public void StatistikaPrikaze() {
 		Odpri("SkupnaRazdalja", 12345, "SteviloIger", 7, "ZadetiMeteoriti", 42);
 		Tabla(3);
 		Assert.Equal("12345 7 42", Tx("SkupnaRazdalja", "SteviloIger", "ZadetiMeteoriti"));
 	}
 
-	// Job 7: menu meteors fall and at most 10 are kept, the clock hand shows the local hour, the lightning flickers.
+	// Menu meteors fall and at most 10 are kept, the clock hand shows the local hour, the lightning flickers.
 	[Fact] public void ScenerijaMenija() {
 		// Tokyo is UTC+9 all year, so its hour is never the UTC hour
 		Environment.SetEnvironmentVariable("TZ", "Asia/Tokyo");
